@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class ButtonEffect : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		// Tilting to +5 first makes the ping-pong swing run from +5 to -5 degrees.
+		gameObject.transform.Rotate(new Vector3(0, 0,5));
+		
+		iTween.RotateTo(gameObject, iTween.Hash("z", -5f, "loopType", iTween.LoopType.pingPong, "speed",45F, "easeType", iTween.EaseType.linear));
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class LeftArrowEffect : MonoBehaviour {
+		// Use this for initialization
+	void Start () {
+				// z is forced to 0 and x swings 0.2 right and back every 0.5 s.
+				iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(gameObject.transform.position.x + 0.2f, gameObject.transform.position.y , 0), "easeType", iTween.EaseType.easeOutSine, "time", 0.5f, "loopType", iTween.LoopType.pingPong));
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
