@@ -99,7 +99,7 @@ namespace UnityEngine
 					Begin(script);
 			Physics();
 			Mouse();
-			foreach (MonoBehaviour script in scripts)
+			foreach (MonoBehaviour script in Scripts())
 			{
 				if (!Live(script))
 					continue;
