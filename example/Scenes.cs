@@ -97,6 +97,7 @@ public static class Scenes
 	{
 		Screen(typeof(s6_cut));
 		main.GetComponent<s6_cut>().objp = O("pattern", 10, 0);
+		// The left piece and outline (shoel, outl) lie left of the middle, the rest right of it.
 		foreach (string name in new string[] { "leather2", "let", "shoe1", "shoe2", "shoe3", "shoe4", "shoel", "shoer", "outl", "outr" })
 			S(O(name, name.EndsWith("l") ? -1.8f : 1.8f, 0));
 		S(O("leather1", 10, 0));
@@ -167,7 +168,8 @@ public static class Scenes
 
 	static void Screen10()
 	{
-		Screen(typeof(s10_screen));
+		Tag(O("Main Camera", 0, 0, typeof(Camera)), "MainCamera");
+		Particles(typeof(s10_screen));
 		S(O("main1", -1, 1));
 		S(O("main2", 1, 1));
 		B(O("replay", -9, 1, typeof(ButtonEffect)), "replay");
@@ -214,7 +216,7 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// Scenes 1 to 11: camera, Main with the screen's scripts and s0_particles, and next above.
+	/// Scenes 1 to 7 and 9: camera, Main with the screen's scripts and s0_particles, and next above.
 	/// </summary>
 	static void Screen(params System.Type[] scripts)
 	{
