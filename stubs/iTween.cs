@@ -12,7 +12,7 @@ public class iTween : MonoBehaviour
 	string type;
 	Hashtable args;
 	bool begun, done, reverse, isLocal;
-	float delay, duration, elapsed;
+	float delay, duration, elapsed, pathLength;
 	Vector3 from, to;
 	Vector3[] path;
 
@@ -118,9 +118,9 @@ public class iTween : MonoBehaviour
 			path = new Vector3[nodes.Length + 1];
 			path[0] = from;
 			nodes.CopyTo(path, 1);
-			distance = 0;
 			for (int i = 1; i < path.Length; i++)
-				distance += Vector3.Distance(path[i - 1], path[i]);
+				pathLength += Vector3.Distance(path[i - 1], path[i]);
+			distance = pathLength;
 		}
 		if (args.Contains("time"))
 			duration = Number("time", args, 1);
@@ -178,10 +178,7 @@ public class iTween : MonoBehaviour
 	/// </summary>
 	Vector3 PointOnPath(float share)
 	{
-		float total = 0;
-		for (int i = 1; i < path.Length; i++)
-			total += Vector3.Distance(path[i - 1], path[i]);
-		float left = share * total;
+		float left = share * pathLength;
 		for (int i = 1; i < path.Length; i++)
 		{
 			float length = Vector3.Distance(path[i - 1], path[i]);

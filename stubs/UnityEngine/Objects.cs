@@ -365,10 +365,11 @@ namespace UnityEngine
 
 		public static void LoadLevel(string name)
 		{
-			if (EngineHost.SceneIndex(name) < 0)
+			int index = EngineHost.SceneIndex(name);
+			if (index < 0)
 				Debug.LogError("Level '" + name + "' couldn't be loaded because it is not in the build list");
 			else
-				EngineHost.RequestLoad(EngineHost.SceneIndex(name));
+				EngineHost.RequestLoad(index);
 		}
 	}
 }
