@@ -70,6 +70,9 @@ public static class Scenes
 	{
 		Screen(typeof(s4_screen));
 		O("crane", 9, 2);
+		// end1 drives the parked truck off; down1 steps the door through the box sprites.
+		Truck(1.31f);
+		S(GameObject.Find("door"), "Box 1", "Box 2", "Box 3", "Box 4", "Box 5");
 		for (int i = 1; i <= 3; i++) {
 			O("box" + i, i * 2 - 5, -2.5f);
 			S(O("bo" + i, i * 2 - 4, 1.5f));

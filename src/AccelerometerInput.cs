@@ -8,10 +8,10 @@ public class AccelerometerInput : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Only x readings in (10, 51) rotate the object, by that many degrees per frame.
-		if (Input.acceleration.x < 51) 
+		// Readings are in g: only x in (0.1, 0.51) rotates the object, by that many degrees per frame.
+		if (Input.acceleration.x < 0.51f) 
 		{
-						if (Input.acceleration.x > 10) {
+						if (Input.acceleration.x > 0.1f) {
 								transform.Rotate (0.0f, 0.0f, Input.acceleration.x);
 						}
 		}

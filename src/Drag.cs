@@ -247,7 +247,7 @@ public class Drag : MonoBehaviour {
 						gameObject.GetComponent<tk2dSprite> ().SetSprite (gameObject.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("Inside_Sole_1"));
 					
 						if (gameObject.transform.name == "feet2") {
-								gameObject.transform.localRotation = new Quaternion (0, 0, 0, 0);
+								gameObject.transform.localRotation = Quaternion.identity;
 						}
 						if (gameObject.transform.name == "feet1") {
 								GameObject.Find ("s1").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);

@@ -17,6 +17,9 @@ public class game : MonoBehaviour
 	public bool state = false;
 	
 	public bool init2 = true;
+	// Scored drops whose count has not finished, and whether the time is up.
+	private int pending = 0;
+	private bool ended = false;
 	
 	public GameObject cr;
 	public GameObject present;
@@ -54,6 +57,12 @@ public class game : MonoBehaviour
 	
 	public void end01()
 	{
+		// Counts still running finish first, and the last of them calls end01 again.
+		ended = true;
+		if(pending > 0)
+		{
+			return;
+		}
 		// A negative result is clamped to zero before saving, so this game never lowers the stored
 		// balance.
 		if(money<0)
@@ -137,6 +146,7 @@ public class game : MonoBehaviour
 		else
 		{
 			present.transform.parent=GameObject.Find ("Main").transform;
+			pending++;
 			iTween.MoveTo(present ,iTween.Hash("x",-3.990381f,"y", -1.548918f,"isLocal",false,"speed",5f,"easetype",iTween.EaseType.linear,"oncomplete","money1","oncompletetarget",this.gameObject));
 			if(present.tag=="note")
 			{
@@ -195,6 +205,11 @@ public class game : MonoBehaviour
 		// The display counts one unit per step, but money changes only once the whole count has
 		// finished.
 		money = total;
+		pending--;
+		if(ended && pending == 0)
+		{
+			end01();
+		}
 	}
 	
 	void money1()

@@ -13,6 +13,9 @@ public class s4_screen : MonoBehaviour
 	{
 		// Drag.num1 is a static value, so it is set before any Drag component is added in after1.
 		Drag.num1 = 1;
+		// Static x outlives the scene, so it is reset here.
+		x = 0;
+		tmp = GameObject.Find ("door");
 		
 		iTween.MoveTo(GameObject.Find ("crane"),iTween.Hash("x", -1.99f,"speed",2f,"easetype",iTween.EaseType.linear,"oncomplete","after1","oncompletetarget",this.gameObject));
 		

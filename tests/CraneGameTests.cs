@@ -72,6 +72,20 @@ public class CraneGameTests
 	}
 
 	[Fact]
+	public void AnItemHeldWhenTheTimeRunsOutIsCountedBeforeTheMoneyIsBanked()
+	{
+		GameDriver game = Play.Start("game");
+		PlayerPrefs.SetFloat("CASH_IN_ACCOUNT", 500);
+		game.Wait(3);
+		Grab(game, "gold");
+		CarriageTo(game, -3.75f);
+		game.Wait(80 - Time.time);
+		game.Wait(2);
+		Assert.Equal("50$", Score());
+		Assert.Equal(550f, PlayerPrefs.GetFloat("CASH_IN_ACCOUNT"));
+	}
+
+	[Fact]
 	public void AnItemDroppedOutsideTheChuteGoesBackUnscoredAndALossBanksNothing()
 	{
 		GameDriver game = Play.Start("game");
@@ -97,21 +111,21 @@ public class CraneGameTests
 	public void TiltPastFiftyDegreesEndsTheStepOnce()
 	{
 		GameDriver game = Play.Start("tilt");
-		game.Tilt(20);
-		game.Wait(0.06f);
-		Assert.Equal(60f, GameObject.Find("phone").transform.eulerAngles.z, 2);
+		game.Tilt(0.5f);
+		game.Wait(2.1f);
+		Assert.Equal(50.5f, GameObject.Find("phone").transform.eulerAngles.z, 2);
 		Assert.Null(GameObject.Find("phone").GetComponent<AccelerometerInput>());
 		Assert.Null(GameObject.Find("Ind"));
 		Assert.Null(GameObject.Find("i3"));
 		Assert.Contains("SendMessage tilt1 has no receiver!", Play.Output.ToString());
 		game.Wait(0.1f);
-		Assert.Equal(60f, GameObject.Find("phone").transform.eulerAngles.z, 2);
+		Assert.Equal(50.5f, GameObject.Find("phone").transform.eulerAngles.z, 2);
 	}
 
 	[Fact]
 	public void TiltOutsideTheRangeTurnsNothing()
 	{
-		foreach (float tilt in new float[] { 5, 60 }) {
+		foreach (float tilt in new float[] { 0.05f, 0.6f }) {
 			GameDriver game = Play.Start("tilt");
 			game.Tilt(tilt);
 			game.Wait(0.1f);

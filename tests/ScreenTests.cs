@@ -82,4 +82,23 @@ public class ScreenTests
 		Play.Scene("screen5");
 		Assert.Contains("ShowUnityAd", Play.Output.ToString());
 	}
+
+	[Fact]
+	public void Screen4MessagesStepTheDoorFromTheFirstBoxOnEveryLoadAndSendTheTruckOff()
+	{
+		GameDriver game = Play.Start("screen4");
+		for (int load = 0; load < 2; load++) {
+			game.Wait(0.1f);
+			for (int i = 0; i < 6; i++)
+				game.Send("Main", "down1", null);
+			Assert.Equal("Box 5", Play.Sprite("door").CurrentSpriteName);
+			game.Load("screen4");
+		}
+		game.Wait(0.1f);
+		game.Send("Main", "end1", null);
+		game.Wait(7);
+		Assert.Null(GameObject.Find("door"));
+		Assert.Equal(9.31f, Play.At("truck").x, 2);
+		Assert.Equal(0f, Play.At("next").y, 2);
+	}
 }
