@@ -129,7 +129,7 @@ public class Stitching : MonoBehaviour {
 	/// pattern.
 	/// </summary>
 	void dotCre(){
-		temp = Instantiate (GameObject.Find ("Dot"), new Vector3 (GameObject.Find ("Dot").transform.position.x, GameObject.Find ("Dot").transform.position.y, GameObject.Find ("Dot").transform.position.z), Quaternion.identity) as GameObject;
+		temp = Instantiate (GameObject.Find ("Dot"), GameObject.Find ("Dot").transform.position, Quaternion.identity) as GameObject;
 		temp.transform.parent = GameObject.Find ("Bg1").transform;
 		temp.GetComponent<tk2dSprite>().color= new Color(1,1,1,1);
 	}
@@ -147,7 +147,7 @@ public class Stitching : MonoBehaviour {
 	IEnumerator st1()
 	{
 		yield return new WaitForSeconds(0.1f);
-		temp = Instantiate (GameObject.Find ("Dot"), new Vector3 (GameObject.Find ("Dot").transform.position.x, GameObject.Find ("Dot").transform.position.y, GameObject.Find ("Dot").transform.position.z), Quaternion.identity) as GameObject;
+		temp = Instantiate (GameObject.Find ("Dot"), GameObject.Find ("Dot").transform.position, Quaternion.identity) as GameObject;
 		temp.transform.parent = GameObject.Find ("Bg1").transform;
 		temp.GetComponent<tk2dSprite>().color= new Color(1,1,1,1);
 		StartCoroutine (st1 ());

@@ -25,7 +25,6 @@ public class game : MonoBehaviour
 	public GameObject present;
 	public GameObject tier2;
 	
-	private GameObject tem;
 	public GameObject dia;
 	
 	void retry()
@@ -109,9 +108,8 @@ public class game : MonoBehaviour
 			{
 				// Once all ten are placed, the laid-out row is cloned and hidden as the second
 				// tier used by money1.
-				tem =  Instantiate(GameObject.Find("objects"), new Vector3(GameObject.Find("objects").transform.position.x,GameObject.Find("objects").transform.position.y,GameObject.Find("objects").transform.position.z), Quaternion.identity) as GameObject;	
-				tem.name="objects2";
-				tier2=tem;
+				tier2 =  Instantiate(GameObject.Find("objects"), GameObject.Find("objects").transform.position, Quaternion.identity) as GameObject;	
+				tier2.name="objects2";
 				tier2.SetActive(false);
 				Debug.Log("this iff");
 				break;

@@ -59,12 +59,11 @@ public class s0_particles : MonoBehaviour {
 	}
 	public void play6(){
 		int a=0;
-		int b=0;
 		a = Random.Range(0, 5);
 		GameObject.Find("star").GetComponent<ParticleSystem>().GetComponent<Renderer>().material = particles_list[a];
         GameObject.Find("star").GetComponent<ParticleSystem>().Play();
 		
-		// Always plays clip 2; the random b used by the other methods is never set here.
+		// Always plays clip 2, where the other methods pick one at random.
 		GameObject.Find("yee1").GetComponent<AudioSource>().clip = a_list[2];
 		GameObject.Find("yee1").GetComponent<AudioSource>().Play();
 	}
@@ -74,7 +73,6 @@ public class s0_particles : MonoBehaviour {
 		// layer or below.
 		GameObject.Find("star2").GetComponent<Renderer>().sortingOrder = 30;
 		int a=0;
-		int b=0;
 		a = Random.Range(0, 5);
 		GameObject.Find("star2").GetComponent<ParticleSystem>().GetComponent<Renderer>().material = particles_list[a];
         GameObject.Find("star2").GetComponent<ParticleSystem>().Play();
