@@ -13,13 +13,11 @@ public class LockInApps : MonoBehaviour {
 			PlayerPrefs.SetString("USER_PIN","1111");
 			PlayerPrefs.SetString("USER_NAME","user");
 			
-			// Counts must not exceed the lengths of the AppConstants arrays, or this throws before
-			// finishing.
-			for(int i=0;i<10;i++)
+			for(int i=0;i<AppConstants.store_ice_items.Length;i++)
 				PlayerPrefs.SetString(AppConstants.store_ice_items[i],"0");
-			for(int i=0;i<4;i++)
+			for(int i=0;i<AppConstants.store_toy_items.Length;i++)
 				PlayerPrefs.SetString(AppConstants.store_toy_items[i],"0");
-			for(int i=0;i<7;i++)
+			for(int i=0;i<AppConstants.store_cafe_items.Length;i++)
 				PlayerPrefs.SetString(AppConstants.store_cafe_items[i],"0");
 		}
 	}

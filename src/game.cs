@@ -84,7 +84,7 @@ public class game : MonoBehaviour
 		dia.SetActive(false);
 		Debug.Log(PlayerPrefs.GetFloat("CASH_IN_HAND"));
 		iTween.MoveTo(GameObject.Find("topcover"),iTween.Hash("x", 0f,"speed",4f,"easetype",iTween.EaseType.linear));
-		for(int i= 0;i<10;i++)
+		for(int i= 0;i<num.Length;i++)
 		{
 			num[i]=0;
 		}
