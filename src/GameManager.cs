@@ -45,7 +45,7 @@ public class GameManager {
 	public float f_Munites;
 
 
-	public bool pause = true;
+	public bool timeRunning = true;
 	public bool pause1 = true;
 	/// <summary>
 	/// Set by replay so the reloaded Stitching scene skips its intro dialog.

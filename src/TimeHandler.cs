@@ -55,8 +55,8 @@ public class TimeHandler : MonoBehaviour
 			}
 			GameManager.Instance.f_Miliseconds = 100;
 		}
-		// The count drains only while pause is true.
-		if (GameManager.Instance.pause == true)
+		// The count drains only while timeRunning is true.
+		if (GameManager.Instance.timeRunning == true)
 			GameManager.Instance.f_Miliseconds -= (Time.deltaTime * 100);
 
 		if (GameManager.Instance.f_Munites < 1 && GameManager.Instance.f_Seconds < 1 && GameManager.Instance.f_Miliseconds < 1)

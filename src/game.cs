@@ -44,13 +44,13 @@ public class game : MonoBehaviour
 	
 	void resume()
 	{
-		GameManager.Instance.pause = true;
+		GameManager.Instance.timeRunning = true;
 		dia.SetActive (false);
 	}
 	
 	void sub()
 	{
-		GameManager.Instance.pause = false;
+		GameManager.Instance.timeRunning = false;
 		dia.SetActive (true);
 	}
 	
@@ -80,7 +80,7 @@ public class game : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		GameManager.Instance.pause = true;
+		GameManager.Instance.timeRunning = true;
 		dia.SetActive(false);
 		Debug.Log(PlayerPrefs.GetFloat("CASH_IN_HAND"));
 		iTween.MoveTo(GameObject.Find("topcover"),iTween.Hash("x", 0f,"speed",4f,"easetype",iTween.EaseType.linear));
