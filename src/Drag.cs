@@ -19,7 +19,7 @@ public class Drag : MonoBehaviour {
 		/// <summary>
 		/// Tint for screen9 targets, set from outside; a default Color is transparent black.
 		/// </summary>
-		public static Color c;
+		public static Color tint;
 
 		int x1=1;
 		public event System.Action ActionDownEvent, ActionMoveEvent,ActionUpEvent;
@@ -152,7 +152,7 @@ public class Drag : MonoBehaviour {
 
 			// Shows the current target half transparent while dragging; num1 must match an
 			// existing st object.
-			GameObject.Find("st"+num1).GetComponent<tk2dSprite>().color= new Color(c.r,c.g,c.b,0.6f);
+			GameObject.Find("st"+num1).GetComponent<tk2dSprite>().color= new Color(tint.r,tint.g,tint.b,0.6f);
 			Debug.Log (num1);
 						if (gameObject.transform.position.x > GameObject.Find ("st"+num1).transform.position.x - 1.5f) {
 				
@@ -164,7 +164,7 @@ public class Drag : MonoBehaviour {
 														
 													Destroy (gameObject);
 
-														GameObject.Find("st"+num1).GetComponent<tk2dSprite>().color= new Color(c.r,c.g,c.b,1);
+														GameObject.Find("st"+num1).GetComponent<tk2dSprite>().color= new Color(tint.r,tint.g,tint.b,1);
 														GameObject.Find ("star").transform.position=GameObject.Find ("st"+num1).transform.position;
 														GameObject.Find ("Main").SendMessage ("play6");
 				
@@ -259,7 +259,7 @@ public class Drag : MonoBehaviour {
 			if (Application.loadedLevelName == "screen9"){
 				// Hides the current target again; num1 may already point to the next one after a
 				// drop.
-				GameObject.Find("st"+num1).GetComponent<tk2dSprite>().color= new Color(c.r,c.g,c.b,0);
+				GameObject.Find("st"+num1).GetComponent<tk2dSprite>().color= new Color(tint.r,tint.g,tint.b,0);
 			}
 			if (Application.loadedLevelName == "screen4"){
 

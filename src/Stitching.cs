@@ -15,46 +15,46 @@ public class Stitching : MonoBehaviour {
 	/// </summary>
 	void change_color(){
 
-		int cola = GameManager.Instance.color;
+		int x = GameManager.Instance.color;
 
-		Color xy = new Color (1, 1, 1, 1);
+		Color cl = new Color (1, 1, 1, 1);
 
-		if (cola == 1) {
-			xy = new Color (1, 0, 0, 1);
+		if (x == 1) {
+			cl = new Color (1, 0, 0, 1);
 		}
 
-		if (cola == 2) {
-			xy = new Color (51.0f/255.0f, 191.0f/255.0f, 110.0f/255.0f, 1);
+		if (x == 2) {
+			cl = new Color (51.0f/255.0f, 191.0f/255.0f, 110.0f/255.0f, 1);
 		}
 
-		if (cola == 3) {
-			xy = new Color (83.0f/255.0f, 80.0f/255.0f, 231.0f/255.0f, 1);
+		if (x == 3) {
+			cl = new Color (83.0f/255.0f, 80.0f/255.0f, 231.0f/255.0f, 1);
 		}
 
-		if (cola == 4) {
-			xy = new Color (150.0f/255.0f, 22.0f/255.0f, 231.0f/255.0f, 1);
+		if (x == 4) {
+			cl = new Color (150.0f/255.0f, 22.0f/255.0f, 231.0f/255.0f, 1);
 		}
 
-		if (cola == 5) {
-			xy = new Color (1, 142.0f/255.0f, 0, 1);
+		if (x == 5) {
+			cl = new Color (1, 142.0f/255.0f, 0, 1);
 		}
 
-		if (cola == 6) {
-			xy = new Color (242.0f/255.0f, 129.0f/255.0f, 1, 1);
+		if (x == 6) {
+			cl = new Color (242.0f/255.0f, 129.0f/255.0f, 1, 1);
 		}
 
 
-		set_color (xy);
+		set_color (cl);
 	}
 
 	/// <summary>
 	/// All three background sprites must exist by these names, or Find returns null and this
 	/// throws.
 	/// </summary>
-	void set_color(Color xy){
-		GameObject.Find ("Bgx").GetComponent<tk2dSprite>().color=xy;
-		GameObject.Find ("Bg3").GetComponent<tk2dSprite>().color=xy;
-		GameObject.Find ("Bg2").GetComponent<tk2dSprite>().color=xy;
+	void set_color(Color cl){
+		GameObject.Find ("Bgx").GetComponent<tk2dSprite>().color=cl;
+		GameObject.Find ("Bg3").GetComponent<tk2dSprite>().color=cl;
+		GameObject.Find ("Bg2").GetComponent<tk2dSprite>().color=cl;
 	}
 
 	void Start () {

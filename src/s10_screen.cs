@@ -57,21 +57,21 @@ public class s10_screen : MonoBehaviour {
 	/// <summary>
 	/// Color codes 1 to 6 map to fixed tints; any other value, including 0, leaves the title white.
 	/// </summary>
-	void change_color(){ int xc = GameManager.Instance.color;
-        Color xy = new Color(1.0f, 1.0f, 1.0f, 1.0f);
-        if (xc == 1) xy = new Color(1.0f, 0, 0, 1.0f);
-        if (xc == 2) xy = new Color(0.2f, 0.7490196f, 0.43137255f, 1f);
-        if (xc == 3) xy = new Color(0.3254902f, 0.3137255f, 0.90588236f, 1);
-        if (xc == 4) xy = new Color(0.5882353f, 0.08627451f, 0.90588236f, 1);
-        if (xc == 5) xy = new Color(1.0f, 0.5568628f, 0, 1);
-        if (xc == 6) xy = new Color(0.9490196f, 0.5058824f, 1, 1);
-		set_color(xy);
+	void change_color(){ int x = GameManager.Instance.color;
+        Color cl = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+        if (x == 1) cl = new Color(1.0f, 0, 0, 1.0f);
+        if (x == 2) cl = new Color(0.2f, 0.7490196f, 0.43137255f, 1f);
+        if (x == 3) cl = new Color(0.3254902f, 0.3137255f, 0.90588236f, 1);
+        if (x == 4) cl = new Color(0.5882353f, 0.08627451f, 0.90588236f, 1);
+        if (x == 5) cl = new Color(1.0f, 0.5568628f, 0, 1);
+        if (x == 6) cl = new Color(0.9490196f, 0.5058824f, 1, 1);
+		set_color(cl);
 		
 	}
-    void set_color(Color xy)
+    void set_color(Color cl)
     {
-        GameObject.Find("main1").GetComponent<tk2dSprite>().color = xy;
-        GameObject.Find("main2").GetComponent<tk2dSprite>().color = xy;
+        GameObject.Find("main1").GetComponent<tk2dSprite>().color = cl;
+        GameObject.Find("main2").GetComponent<tk2dSprite>().color = cl;
     }
 	// Update is called once per frame
 	void Update () {

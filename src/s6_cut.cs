@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class s6_cut : MonoBehaviour {
 	public GameObject objp;
-	Color xyz;
+	Color tint;
 	/// <summary>
 	/// Pass counter: 1 while the first shoe piece is traced, 2 for the second. Only afterMove100
 	/// raises it.
@@ -61,22 +61,22 @@ public class s6_cut : MonoBehaviour {
 	}
 		set_color (cl);
 	}
-	void set_color(Color xy){
+	void set_color(Color cl){
 
-		GameObject.Find ("leather1").GetComponent<tk2dSprite>().color=xy;
-		GameObject.Find ("leather2").GetComponent<tk2dSprite>().color=xy;
-		GameObject.Find ("shoel").GetComponent<tk2dSprite>().color=xy;
-		GameObject.Find ("shoer").GetComponent<tk2dSprite>().color=xy;
-		GameObject.Find ("shoe1").GetComponent<tk2dSprite>().color=xy;
-		GameObject.Find ("shoe2").GetComponent<tk2dSprite>().color=xy;
-		GameObject.Find ("shoe3").GetComponent<tk2dSprite>().color=xy;
-		GameObject.Find ("shoe4").GetComponent<tk2dSprite>().color=xy;
-		GameObject.Find ("let").GetComponent<tk2dSprite>().color=xy;
+		GameObject.Find ("leather1").GetComponent<tk2dSprite>().color=cl;
+		GameObject.Find ("leather2").GetComponent<tk2dSprite>().color=cl;
+		GameObject.Find ("shoel").GetComponent<tk2dSprite>().color=cl;
+		GameObject.Find ("shoer").GetComponent<tk2dSprite>().color=cl;
+		GameObject.Find ("shoe1").GetComponent<tk2dSprite>().color=cl;
+		GameObject.Find ("shoe2").GetComponent<tk2dSprite>().color=cl;
+		GameObject.Find ("shoe3").GetComponent<tk2dSprite>().color=cl;
+		GameObject.Find ("shoe4").GetComponent<tk2dSprite>().color=cl;
+		GameObject.Find ("let").GetComponent<tk2dSprite>().color=cl;
 		// shoel and shoer get the tint here but alpha 0, so they stay hidden until their trace.
-		GameObject.Find ("shoel").GetComponent<tk2dSprite>().color=new Color(xy.r,xy.g,xy.b,0f);
-		GameObject.Find ("shoer").GetComponent<tk2dSprite>().color=new Color(xy.r,xy.g,xy.b,0f);
+		GameObject.Find ("shoel").GetComponent<tk2dSprite>().color=new Color(cl.r,cl.g,cl.b,0f);
+		GameObject.Find ("shoer").GetComponent<tk2dSprite>().color=new Color(cl.r,cl.g,cl.b,0f);
 			// Kept so move1 and move2 can show the shoes at full alpha in this tint.
-			xyz = xy;
+			tint = cl;
 	}
 	// Update is called once per frame
 	void Update () {
@@ -84,7 +84,7 @@ public class s6_cut : MonoBehaviour {
 	}
 	void move1(){
 			GameObject.Find("outr").GetComponent<tk2dSprite>().color=new Color(1f,1f,1f,1f);
-			GameObject.Find ("shoer").GetComponent<tk2dSprite>().color=new Color(xyz.r,xyz.g,xyz.b,1);
+			GameObject.Find ("shoer").GetComponent<tk2dSprite>().color=new Color(tint.r,tint.g,tint.b,1);
 			iTween.MoveTo(GameObject.Find("pencil"),iTween.Hash("path",iTweenPath.GetPath("shoe1"),"time",6f,"easetype",iTween.EaseType.linear,"oncomplete","afterMove1","oncompletetarget",this.gameObject));
 					if (one == 2) {
 						GameObject.Find ("leather1").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
@@ -109,7 +109,7 @@ public class s6_cut : MonoBehaviour {
 		GameObject.Find ("pencil").name="pencil2";
 	}
 	void move2(){
-		GameObject.Find ("shoel").GetComponent<tk2dSprite> ().color=new Color(xyz.r,xyz.g,xyz.b,1); 
+		GameObject.Find ("shoel").GetComponent<tk2dSprite> ().color=new Color(tint.r,tint.g,tint.b,1); 
 		GameObject.Find("outl").GetComponent<tk2dSprite>().color=new Color(1f,1f,1f,1f);
 		iTween.MoveTo(GameObject.Find("pencil2"),iTween.Hash("path",iTweenPath.GetPath("shoe2"),"time",6f,"easetype",iTween.EaseType.linear,"oncomplete","afterMove2","oncompletetarget",this.gameObject));
 	}

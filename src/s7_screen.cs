@@ -38,10 +38,10 @@ public class s7_screen : MonoBehaviour {
 			}
 		set_color (cl);
 	}
-	void set_color(Color xy){
+	void set_color(Color cl){
 		
-		GameObject.Find ("shoe1").GetComponent<tk2dSprite>().color=xy;
-		GameObject.Find ("shoe2").GetComponent<tk2dSprite>().color=xy;
+		GameObject.Find ("shoe1").GetComponent<tk2dSprite>().color=cl;
+		GameObject.Find ("shoe2").GetComponent<tk2dSprite>().color=cl;
 	}
 	// Update is called once per frame
 	void Update () {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class s9_screen : MonoBehaviour {
-	Color c;
+	Color tint;
 	/// <summary>
 	/// The chk check in Update runs only when this is 1; it starts at 2.
 	/// </summary>
@@ -43,15 +43,15 @@ public class s9_screen : MonoBehaviour {
 		set_color (cl);
 	}
 	
-	void set_color(Color xy){
+	void set_color(Color cl){
 		
-	    c=xy;
+	    tint=cl;
 		for(int i=1;i<7;i++){
-		GameObject.Find ("shoe"+i).GetComponent<tk2dSprite>().color=xy;	
-		// st1..st6 take the tint at alpha 0, so they stay hidden. Drag.c hands the same tint to
+		GameObject.Find ("shoe"+i).GetComponent<tk2dSprite>().color=cl;	
+		// st1..st6 take the tint at alpha 0, so they stay hidden. Drag.tint hands the same tint to
 		// Drag.
-		GameObject.Find ("st"+i).GetComponent<tk2dSprite>().color=new Color(c.r,c.g,c.b,0);}
-		Drag.c = c;
+		GameObject.Find ("st"+i).GetComponent<tk2dSprite>().color=new Color(tint.r,tint.g,tint.b,0);}
+		Drag.tint = tint;
 	}
 	void box_close(){
 		// The lids take 1.1, 1.0 and 0.9 s. Only the slowest, box11, calls end2, so all three have
