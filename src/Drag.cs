@@ -9,7 +9,7 @@ public class Drag : MonoBehaviour {
 		Vector3 screenPoint;
 		Vector3 offset;
 		private Vector3 myPosition;
-		private Vector3 myPos5;
+		private Vector3 myWorldPosition;
 
 		/// <summary>
 		/// Static, so the target index carries across every dragged item and across scene loads; it
@@ -28,7 +28,7 @@ public class Drag : MonoBehaviour {
 		// Use this for initialization
 		void Start (){
 				myPosition = transform.localPosition;
-				myPos5 = transform.position;
+				myWorldPosition = transform.position;
 		}
     
 		void OnMouseDown ()
@@ -67,7 +67,7 @@ public class Drag : MonoBehaviour {
 				Vector3 curPosition = Camera.main.ScreenToWorldPoint (curScreenPoint) + offset;
 				if (transform.tag == "handle") {
 						// A handle moves only along x, within 0.27 of its start, at fixed y -2.42.
-						if (curPosition.x > myPos5.x - 0.27f && curPosition.x < myPos5.x + 0.27f) {
+						if (curPosition.x > myWorldPosition.x - 0.27f && curPosition.x < myWorldPosition.x + 0.27f) {
 								gameObject.transform.position = new Vector3 (curPosition.x, -2.42f, -1);
 						}
 						
@@ -77,11 +77,11 @@ public class Drag : MonoBehaviour {
 		
 			if (transform.tag == "handle"){
 				// Handle side of its start decides which end topcover slides toward.
-				if(gameObject.transform.position.x>myPos5.x){
+				if(gameObject.transform.position.x>myWorldPosition.x){
 					Debug.Log ("right");
 					iTween.MoveTo (GameObject.Find ("topcover"), iTween.Hash ("x", 3.93f, "speed", 2.2f, "easetype", iTween.EaseType.linear));
 				}
-					if(gameObject.transform.position.x<myPos5.x){
+					if(gameObject.transform.position.x<myWorldPosition.x){
 					Debug.Log ("left");
 					iTween.MoveTo (GameObject.Find ("topcover"), iTween.Hash ("x", -3.75f, "speed", 2.2f, "easetype", iTween.EaseType.linear));
 					}

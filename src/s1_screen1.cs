@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class s1_screen1 : MonoBehaviour {
 	int x;
-	GameObject tmp;
+	GameObject box;
 	// Use this for initialization
 	void Start () {
 		x = 1;
         // The box becomes tappable only after its slide-in finishes, via after1.
         iTween.MoveTo(GameObject.Find("box"), iTween.Hash("x", -2.223921f, "speed", 2.6f, "easetype", iTween.EaseType.linear, "oncomplete", "after1", "oncompletetarget", gameObject));
-		tmp = GameObject.Find("box");
+		box = GameObject.Find("box");
 		TsAdsManager.ShowAdmobInterstitial();	
 	}
 	void after1(){
@@ -24,13 +24,13 @@ public class s1_screen1 : MonoBehaviour {
 		x++;
 		if(x != 6){
 		   GameObject.Find("Main").SendMessage("play6",null);
-			tmp.GetComponent<tk2dSprite>().SetSprite(tmp.GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("Box "+x));
+			box.GetComponent<tk2dSprite>().SetSprite(box.GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("Box "+x));
 			// On the last frame the button and scale effect are removed so further taps do
 			// nothing, and the next button drops in.
 			if(x == 5){
-				Destroy(tmp.GetComponent<tk2dButton>());
-				iTween.Stop(tmp);
-				Destroy(tmp.GetComponent<ScaleBtnEffect>());
+				Destroy(box.GetComponent<tk2dButton>());
+				iTween.Stop(box);
+				Destroy(box.GetComponent<ScaleBtnEffect>());
 				
 				iTween.MoveTo(GameObject.Find("next"), iTween.Hash("y", 0 , "speed", 2.6f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "aa", "oncompletetarget", gameObject));
 			}

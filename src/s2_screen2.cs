@@ -7,14 +7,14 @@ using UnityEngine;
 public class s2_screen2 : MonoBehaviour {
 	
 	public static int x=0;
-	GameObject tmp;
+	GameObject door;
 	// Use this for initialization
 	void Start () {
 		// x is static and keeps its value across scene loads, so it is reset to 1 on every start.
 		x= 1;
 		iTween.MoveTo(GameObject.Find ("truck"),iTween.Hash("x", 1.3083262f,"speed",2.6f,"easetype",iTween.EaseType.linear,"oncomplete","after1","oncompletetarget",this.gameObject));
-		tmp = GameObject.Find ("door");
-		tmp.SetActive(false);
+		door = GameObject.Find ("door");
+		door.SetActive(false);
 	}
 	
 	
@@ -23,7 +23,7 @@ public class s2_screen2 : MonoBehaviour {
 		// The tires stop turning while the truck is parked, and end1 resumes them.
 		iTween.Pause(GameObject.Find ("tire1"));
 		iTween.Pause(GameObject.Find ("tire2"));
-		tmp.SetActive(true);
+		door.SetActive(true);
 		for(int i=1;i<4;i++)
 		{
 			GameObject.Find("box"+i).AddComponent<Drag> ();
@@ -35,7 +35,7 @@ public class s2_screen2 : MonoBehaviour {
 	{
 		iTween.Resume(GameObject.Find ("tire1"));
 		iTween.Resume(GameObject.Find ("tire2"));
-		tmp.SetActive(false);
+		door.SetActive(false);
 		iTween.MoveTo(GameObject.Find ("truck"),iTween.Hash("x", 9.308327f,"speed",2.6f,"easetype",iTween.EaseType.linear,"oncomplete","after2","oncompletetarget",this.gameObject));
 	}
 	
@@ -62,12 +62,12 @@ public class s2_screen2 : MonoBehaviour {
 		if (x != 6)
 		{
 			GameObject.Find ("Main").SendMessage("play6");
-			tmp.GetComponent<tk2dSprite> ().SetSprite (tmp.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("Box " + x));
+			door.GetComponent<tk2dSprite> ().SetSprite (door.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("Box " + x));
 			if (x == 5)
 			{
-				Destroy (tmp.GetComponent<tk2dButton> ());
-				iTween.Stop(tmp);
-				Destroy (tmp.GetComponent<ScaleBtnEffect> ());
+				Destroy (door.GetComponent<tk2dButton> ());
+				iTween.Stop(door);
+				Destroy (door.GetComponent<ScaleBtnEffect> ());
 			}
 		}
 	}

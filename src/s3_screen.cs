@@ -7,15 +7,15 @@ using UnityEngine;
 public class s3_screen : MonoBehaviour
 {
 	public static int x=0;
-	GameObject tmp;
+	GameObject door;
 	// Use this for initialization
 	void Start ()
 	{
 		// Static x outlives the scene, so it is reset here.
 		x= 1;
 		iTween.MoveTo(GameObject.Find ("truck"),iTween.Hash("x", 1.3083262f,"speed",2f,"easetype",iTween.EaseType.linear,"oncomplete","after1","oncompletetarget",this.gameObject));
-		tmp = GameObject.Find ("door");
-		tmp.SetActive(false);
+		door = GameObject.Find ("door");
+		door.SetActive(false);
 		
 		// rays2 swings to -26 degrees and back in a continuous ping-pong every 2.3 s.
 		iTween.RotateTo(GameObject.Find ("rays2"),iTween.Hash("z", -26f, "time",2.3f,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.pingPong));
@@ -27,7 +27,7 @@ public class s3_screen : MonoBehaviour
 	{
 		iTween.Pause(GameObject.Find ("tire1"));
 		iTween.Pause(GameObject.Find ("tire2"));
-		tmp.SetActive(true);
+		door.SetActive(true);
 		after2 ();
 		
 	}
@@ -36,7 +36,7 @@ public class s3_screen : MonoBehaviour
 	{
 		iTween.Resume(GameObject.Find ("tire1"));
 		iTween.Resume(GameObject.Find ("tire2"));
-		tmp.SetActive(false);
+		door.SetActive(false);
 		iTween.MoveTo(GameObject.Find ("truck"),iTween.Hash("x", 9.308327f,"speed",2.6f,"easetype",iTween.EaseType.linear,"oncomplete","after2","oncompletetarget",this.gameObject));
 	}
 	
@@ -64,12 +64,12 @@ public class s3_screen : MonoBehaviour
 		if (x != 6)
 		{
 			GameObject.Find ("Main").SendMessage("play6");
-			tmp.GetComponent<tk2dSprite> ().SetSprite (tmp.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("Box " + x));
+			door.GetComponent<tk2dSprite> ().SetSprite (door.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("Box " + x));
 			if (x == 5)
 			{
-				Destroy (tmp.GetComponent<tk2dButton> ());
-				iTween.Stop(tmp);
-				Destroy (tmp.GetComponent<ScaleBtnEffect> ());
+				Destroy (door.GetComponent<tk2dButton> ());
+				iTween.Stop(door);
+				Destroy (door.GetComponent<ScaleBtnEffect> ());
 			}
 		}
 	}

@@ -7,7 +7,7 @@ using UnityEngine;
 public class s4_screen : MonoBehaviour
 {
 	public static int x=0;
-	GameObject tmp;
+	GameObject door;
 	// Use this for initialization
 	void Start ()
 	{
@@ -15,7 +15,7 @@ public class s4_screen : MonoBehaviour
 		Drag.num1 = 1;
 		// Static x outlives the scene, so it is reset here.
 		x = 0;
-		tmp = GameObject.Find ("door");
+		door = GameObject.Find ("door");
 		
 		iTween.MoveTo(GameObject.Find ("crane"),iTween.Hash("x", -1.99f,"speed",2f,"easetype",iTween.EaseType.linear,"oncomplete","after1","oncompletetarget",this.gameObject));
 		
@@ -47,7 +47,7 @@ public class s4_screen : MonoBehaviour
 	{
 		iTween.Resume(GameObject.Find ("tire1"));
 		iTween.Resume(GameObject.Find ("tire2"));
-		tmp.SetActive(false);
+		door.SetActive(false);
 		iTween.MoveTo(GameObject.Find ("truck"),iTween.Hash("x", 9.308327f,"speed",2.6f,"easetype",iTween.EaseType.linear,"oncomplete","after2","oncompletetarget",this.gameObject));
 	}
 	
@@ -73,12 +73,12 @@ public class s4_screen : MonoBehaviour
 		if (x != 6)
 		{
 			GameObject.Find ("Main").SendMessage("play6");
-			tmp.GetComponent<tk2dSprite> ().SetSprite (tmp.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("Box " + x));
+			door.GetComponent<tk2dSprite> ().SetSprite (door.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("Box " + x));
 			if (x == 5)
 			{
-				Destroy (tmp.GetComponent<tk2dButton> ());
-				iTween.Stop(tmp);
-				Destroy (tmp.GetComponent<ScaleBtnEffect> ());
+				Destroy (door.GetComponent<tk2dButton> ());
+				iTween.Stop(door);
+				Destroy (door.GetComponent<ScaleBtnEffect> ());
 			}
 		}
 	}
