@@ -121,8 +121,8 @@ public class Stitching : MonoBehaviour {
 		// every 0.1 s.
 		iTween.MoveTo (GameObject.Find ("Slimachine"), iTween.Hash ("x", 0f, "y", 0.096344f, "time", 0.1f, "islocal", true, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "oncomplete", "dotCre", "oncompletetarget", this.gameObject));
 
-		// st2 issues the same bounce again after 4 s, replacing the running tween on Slimachine.
-		StartCoroutine (st2 ());
+		// bounceAgain starts the same bounce after 4 s, replacing the running tween on Slimachine.
+		StartCoroutine (bounceAgain ());
 	}
 	/// <summary>
 	/// Clones at the template's world position and parents to Bg1 so the stitch scrolls with the
@@ -134,7 +134,7 @@ public class Stitching : MonoBehaviour {
 		temp.GetComponent<tk2dSprite>().color= new Color(1,1,1,1);
 	}
 
-	IEnumerator st2()
+	IEnumerator bounceAgain()
 	{
 		yield return new WaitForSeconds(4);
 		iTween.MoveTo (GameObject.Find ("Slimachine"), iTween.Hash ("x", 0f, "y", 0.096344f, "time", 0.1f, "islocal", true, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "oncomplete", "dotCre", "oncompletetarget", this.gameObject));
@@ -144,13 +144,13 @@ public class Stitching : MonoBehaviour {
 	/// <summary>
 	/// Repeats every 0.1 s forever once started, with each pass starting a new coroutine.
 	/// </summary>
-	IEnumerator st1()
+	IEnumerator dotLoop()
 	{
 		yield return new WaitForSeconds(0.1f);
 		temp = Instantiate (GameObject.Find ("Dot"), GameObject.Find ("Dot").transform.position, Quaternion.identity) as GameObject;
 		temp.transform.parent = GameObject.Find ("Bg1").transform;
 		temp.GetComponent<tk2dSprite>().color= new Color(1,1,1,1);
-		StartCoroutine (st1 ());
+		StartCoroutine (dotLoop ());
 
 	}
 	/// <summary>

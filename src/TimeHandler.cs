@@ -5,7 +5,7 @@ public class TimeHandler : MonoBehaviour
 	public tk2dTextMesh timer;
 	private float money;
 	public bool once;
-	private bool stop = true;
+	private bool showCount = true;
 	// Use this for initialization
 	void Start()
 	{
@@ -21,11 +21,11 @@ public class TimeHandler : MonoBehaviour
 	void Update()
 	{
 
-		// once makes the shutdown run in a single frame; clearing stop freezes the text at 0:00 so
-		// later rollovers are not shown.
+		// once makes the shutdown run in a single frame; clearing showCount freezes the text at 0:00
+		// so later rollovers are not shown.
 		if (GameManager.Instance.f_Munites == 0 && GameManager.Instance.f_Seconds == 0 && once == true)
 		{
-			stop = false;
+			showCount = false;
 			timer.text = string.Format("0:00");
 			Destroy(GameObject.Find("handle").GetComponent<Drag>());
 			GameObject.Find("push").GetComponent<tk2dButton>().enabled = false;
@@ -64,7 +64,7 @@ public class TimeHandler : MonoBehaviour
 			GameManager.Instance.b_IsGameOver = true;
 			GameManager.Instance.b_IsTimeEnable = false;
 		}
-		if (stop == true)
+		if (showCount == true)
 		{
 			// Pads single-digit seconds, e.g. 1:5 shows as 1:05.
 			if (GameManager.Instance.f_Seconds >= 0 && GameManager.Instance.f_Seconds < 10)
